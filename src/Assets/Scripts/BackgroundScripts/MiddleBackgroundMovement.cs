@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class MiddleBackgroundMovement : MonoBehaviour {
+	public Transform target;
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	float posx = target.position.x;
+	transform.position = new Vector3(posx + (posx*-0.5f) , -0.5f, 1.0f);
+	}
+}
