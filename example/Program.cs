@@ -1,5 +1,4 @@
-// The engine's part, which Unity does and the project doesn't hold: it loads each level's scene,
-// built from the real scripts and joined as the scene would join them, and runs one frame a line.
+// The engine's part: loads each level's scene from the scripts, joined as Unity would, and runs a frame a line.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -19,10 +18,10 @@ public static class Program {
 		}
 	}
 
-	static GameObject Make (string name, float x, float y) {
+	static GameObject Make (string name, float x, float y, float width = 1, float height = 1) {
 		var go = new GameObject (name);
 		go.transform.position = new Vector3 (x, y, 0);
-		go.AddComponent<BoxCollider2D> ();
+		go.AddComponent<BoxCollider2D> ().size = new Vector2 (width, height);
 		return go;
 	}
 
@@ -35,23 +34,18 @@ public static class Program {
 		if (index == 0) Make ("Menu", 0, 0).AddComponent<MenuScript> ();
 		if (index == 2) Make ("LosingMenu", 0, 0).AddComponent<LosingMenuGUI> ();
 		if (index == 1) {
-			var player = Make ("Player", 0, 0);
-			player.GetComponent<BoxCollider2D> ().size = new Vector2 (19, 26);
+			var player = Make ("Player", 0, 0, 19, 26);
 			player.AddComponent<Rigidbody2D> ();
 			player.AddComponent<Animator> ();
 			var control = player.AddComponent<PlayerControl> ();
 			control.LineStart = Make ("LineStart", 0, 0).transform;
 			control.LineEnd = Make ("LineEnd", 0, -14).transform;
-			var ground = Make ("Ground", 80, -18);
-			ground.layer = LayerMask.NameToLayer ("Ground");
-			ground.GetComponent<BoxCollider2D> ().size = new Vector2 (200, 10);
-			var bounds = Make ("Bounds", 80, 0).GetComponent<BoxCollider2D> ();
-			bounds.size = new Vector2 (180, 20);
+			Make ("Ground", 80, -18, 200, 10).layer = LayerMask.NameToLayer ("Ground");
 			var cam = Make ("Main Camera", 0, 0);
 			cam.AddComponent<Camera> ();
 			var follower = cam.AddComponent<CameraFollower> ();
 			follower.player = player.transform;
-			follower.Bounds = bounds;
+			follower.Bounds = Make ("Bounds", 80, 0, 180, 20).GetComponent<BoxCollider2D> ();
 			Make ("FarBackground", 0, 0).AddComponent<FarBackgroundMovement> ().target = cam.transform;
 			Make ("MiddleBackground", 0, 0).AddComponent<MiddleBackgroundMovement> ().target = cam.transform;
 			Make ("Frontground", 0, 0).AddComponent<FrontgroundMovement> ().target = cam.transform;
@@ -85,7 +79,7 @@ public static class Program {
 	public static bool Frame (string line) {
 		var words = line.Split (' ', StringSplitOptions.RemoveEmptyEntries);
 		var verb = words.FirstOrDefault ();
-		GameObject a = words.Length > 1 ? GameObject.Find (words[1]) : null, b = words.Length > 2 ? GameObject.Find (words[2]) : null;
+		GameObject a = GameObject.Find (words.ElementAtOrDefault (1)), b = GameObject.Find (words.ElementAtOrDefault (2));
 		Input.held.Clear ();
 		GUI.clicked = verb == "click" ? string.Join (" ", words.Skip (1)) : null;
 		if (verb == "at") a.transform.position = new Vector3 (float.Parse (words[2]), float.Parse (words[3]), a.transform.position.z);
@@ -95,7 +89,7 @@ public static class Program {
 			Trigger ("OnTriggerEnter2D", a, b);
 			touching.Add ((a, b));
 		}
-		if (verb == "leave" && touching.RemoveAll (p => p == (a, b) || p == (b, a)) > 0) Trigger ("OnTriggerExit2D", a, b);
+		if (verb == "leave" && touching.Remove ((a, b))) Trigger ("OnTriggerExit2D", a, b);
 		touching.RemoveAll (p => !GameObject.all.Contains (p.Item1) || !GameObject.all.Contains (p.Item2));
 		foreach (var (x, y) in touching.ToArray ()) Trigger ("OnTriggerStay2D", x, y);
 		Send ("Update");
@@ -106,12 +100,9 @@ public static class Program {
 
 	// The level, each object's name and position, and in the game the player's state.
 	public static string State () {
-		var s = "level " + level + string.Concat (GameObject.all.Select (go => $" | {go.name} ({go.transform.position.x:0.##}, {go.transform.position.y:0.##}, {go.transform.position.z:0.##})"));
+		var s = "level " + level + string.Concat (GameObject.all.Select (go => $" | {go.name} {go.transform.position}"));
 		var player = GameObject.Find ("Player");
-		if (player == null) return s;
-		var v = player.GetComponent<Rigidbody2D> ().velocity;
-		var size = player.GetComponent<BoxCollider2D> ().size;
-		return s + $" | velocity ({v.x:0.##}, {v.y:0.##}) facing {player.transform.rotation.eulerAngles.y} size {size.x}x{size.y} "
-			+ string.Join (" ", player.GetComponent<Animator> ().parameters.Select (p => $"{p.Key}={p.Value}"));
+		return player == null ? s : s + $" | velocity {player.GetComponent<Rigidbody2D> ().velocity} facing {player.transform.rotation.eulerAngles.y} size {player.GetComponent<BoxCollider2D> ().size} "
+			+ string.Join (" ", player.GetComponent<Animator> ().parameters.Select (p => $"{p.Key}={p.Value:0.##}"));
 	}
 }

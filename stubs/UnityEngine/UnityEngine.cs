@@ -3,11 +3,13 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 
 namespace UnityEngine {
 	public struct Vector2 {
 		public float x, y;
 		public Vector2 (float x, float y) { this.x = x; this.y = y; }
+		public override string ToString () => $"({x:0.##}, {y:0.##})";
 		public static implicit operator Vector2 (Vector3 v) => new Vector2 (v.x, v.y);
 	}
 
@@ -15,6 +17,7 @@ namespace UnityEngine {
 		public float x, y, z;
 		public Vector3 (float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 		public static Vector3 operator + (Vector3 a, Vector3 b) => new Vector3 (a.x + b.x, a.y + b.y, a.z + b.z);
+		public override string ToString () => $"({x:0.##}, {y:0.##}, {z:0.##})";
 	}
 
 	public struct Quaternion {
@@ -60,7 +63,7 @@ namespace UnityEngine {
 		// Calls the scripts' message method of that name, public or private, as Unity does.
 		public void SendMessage (string methodName, object value = null) {
 			foreach (var c in components.ToArray ()) {
-				var m = c.GetType ().GetMethod (methodName, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
+				var m = c.GetType ().GetMethod (methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 				m?.Invoke (c, m.GetParameters ().Length == 0 ? null : new[] { value });
 			}
 		}
@@ -68,7 +71,7 @@ namespace UnityEngine {
 
 	public class Component : Object {
 		public GameObject gameObject { get; internal set; }
-		public override string name { get => gameObject.name; set => gameObject.name = value; }
+		public override string name => gameObject.name;
 		public Transform transform => gameObject.transform;
 		public T GetComponent<T> () where T : Component => gameObject.GetComponent<T> ();
 		public Rigidbody2D rigidbody2D => GetComponent<Rigidbody2D> ();
@@ -88,12 +91,7 @@ namespace UnityEngine {
 
 	public class BoxCollider2D : Collider2D {
 		public Vector2 size = new Vector2 (1, 1);
-		public Bounds bounds {
-			get {
-				var p = transform.position;
-				return new Bounds { min = new Vector3 (p.x - size.x / 2, p.y - size.y / 2, p.z), max = new Vector3 (p.x + size.x / 2, p.y + size.y / 2, p.z) };
-			}
-		}
+		public Bounds bounds => new Bounds { min = transform.position + new Vector3 (-size.x / 2, -size.y / 2, 0), max = transform.position + new Vector3 (size.x / 2, size.y / 2, 0) };
 	}
 
 	public class Rigidbody2D : Component {
@@ -136,7 +134,6 @@ namespace UnityEngine {
 	}
 
 	public static class Input {
-		// The keys that the host holds this frame.
 		public static readonly HashSet<KeyCode> held = new HashSet<KeyCode> ();
 		public static bool GetKey (KeyCode key) => held.Contains (key);
 	}
@@ -152,7 +149,6 @@ namespace UnityEngine {
 	public class GUIStyle { }
 
 	public static class GUI {
-		// The text of the button that the host clicks this frame.
 		public static string clicked;
 		public static bool Button (Rect position, string text, GUIStyle style) => text == clicked;
 	}
