@@ -94,12 +94,14 @@ public class GameTests {
 
 	[Fact]
 	public void FireFlickersAndCarriageMoves () {
-		Play (1, "", "");
-		Sees ("Fire (10, 2.1, 0)");
-		Play (1, "", "", "", "");
-		Sees ("Fire (9.9, 2.1, 0)", "Carrige (60.2, -10, 0)", "CarrigeA (58.2, -11, 0)");
-		Play (1, "", "", "", "", "", "", "", "", "");
-		Sees ("Fire (10, 2, 0)");
+		Program.Load (1);
+		var seen = "";
+		for (int i = 0; i < 11; i++) {
+			Program.Frame ("");
+			seen += GameObject.Find ("Fire").transform.position + " ";
+		}
+		Assert.Equal ("(10, 2, 0) (10, 2.1, 0) (10, 2.1, 0) (9.9, 2.1, 0) (9.9, 2.1, 0) (9.9, 2, 0) (9.9, 2, 0) (10, 2, 0) (10, 2, 0) (10, 2, 0) (10, 2.1, 0) ", seen);
+		Sees ("Carrige (60.55, -10, 0)", "CarrigeA (58.55, -11, 0)");
 	}
 
 	[Fact]
