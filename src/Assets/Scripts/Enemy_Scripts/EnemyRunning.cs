@@ -15,8 +15,8 @@ public class EnemyRunning : MonoBehaviour {
 			transform.Translate (-0.1f, 0.0f, 0.0f);		
 				}
 			}
-	void OnTriggerEnter2D(Collider2D des){
-		if (des.transform.name == "EnemyDestroyer") {
+	void OnTriggerEnter2D(Collider2D other){
+		if (other.transform.name == "EnemyDestroyer") {
 			Destroy(this.gameObject);
 				}
 			}

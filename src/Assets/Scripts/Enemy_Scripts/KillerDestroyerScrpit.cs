@@ -2,8 +2,8 @@ using UnityEngine;
 
 public class KillerDestroyerScrpit : MonoBehaviour {
 
-	void OnTriggerEnter2D(Collider2D des){
-				if (des.transform.name == "EnemyDestroyer") {
+	void OnTriggerEnter2D(Collider2D other){
+				if (other.transform.name == "EnemyDestroyer") {
 						Destroy (this.gameObject);
 				}
 		}

@@ -58,26 +58,26 @@ public class PlayerControl : MonoBehaviour {
 				}
 		}
 
-	void OnTriggerEnter2D(Collider2D bound){
-		if (bound.gameObject.name =="Killer") {
+	void OnTriggerEnter2D(Collider2D other){
+		if (other.gameObject.name =="Killer") {
 				//killer
 					Application.LoadLevel(2);
 				}
-		if (bound.gameObject.name == "Enemy") {
+		if (other.gameObject.name == "Enemy") {
 				if (transform.position.x < 35.4f || transform.position.x > 41.69) {
 					Application.LoadLevel(2);
 						}
 				}
-		if (bound.gameObject.name == "Destroyer") {
+		if (other.gameObject.name == "Destroyer") {
 			//killer destroyed
 				Application.LoadLevel(2);
 				}
-		if (bound.gameObject.name == "GameEnd") {
+		if (other.gameObject.name == "GameEnd") {
 			ende = true;
 				}
 		}
-	void OnTriggerStay2D(Collider2D blocko){
-		if (blocko.transform.name == "MudSlowingTrigger") {
+	void OnTriggerStay2D(Collider2D other){
+		if (other.transform.name == "MudSlowingTrigger") {
 						if (Input.GetKey (KeyCode.LeftArrow)) {
 								rigidbody2D.AddForce (new Vector2 (35.0f, 0.0f));
 								}
@@ -85,12 +85,12 @@ public class PlayerControl : MonoBehaviour {
 								rigidbody2D.AddForce (new Vector2 (-35.0f, 0.0f));
 								}
 				}
-		if (blocko.transform.name == "CarrigeA" || blocko.transform.name =="PalisadeA") {
+		if (other.transform.name == "CarrigeA" || other.transform.name =="PalisadeA") {
 			Pushing = true;
 				}
 		}
-	void OnTriggerExit2D(Collider2D some){
-		if (some.transform.name == "CarrigeA" || some.transform.name =="PalisadeA") {
+	void OnTriggerExit2D(Collider2D other){
+		if (other.transform.name == "CarrigeA" || other.transform.name =="PalisadeA") {
 						Pushing = false;
 				}
 			}
