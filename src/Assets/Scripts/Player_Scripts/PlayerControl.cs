@@ -49,11 +49,11 @@ public class PlayerControl : MonoBehaviour {
 						
 						}
 				if (Input.GetKey (KeyCode.DownArrow)) {
-						BoxCollider2D charv = gameObject.GetComponent<BoxCollider2D> ();
-						charv.size = new Vector2 (19.0f, 14.0f);
+						BoxCollider2D boxCollider = gameObject.GetComponent<BoxCollider2D> ();
+						boxCollider.size = new Vector2 (19.0f, 14.0f);
 						} else {
-						BoxCollider2D charv = gameObject.GetComponent<BoxCollider2D> ();
-						charv.size = new Vector2 (19.0f, 26.0f);
+						BoxCollider2D boxCollider = gameObject.GetComponent<BoxCollider2D> ();
+						boxCollider.size = new Vector2 (19.0f, 26.0f);
 						}
 				}
 		}
